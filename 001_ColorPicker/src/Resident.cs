@@ -184,7 +184,7 @@ namespace ColorPicker {
             string tempStr;
 
             switch (m.Msg) {
-                case (int)WinMsg.WM_COPYDATA:
+                case (int)WM.WM_COPYDATA:
                     // "Picker" opens the picker. Any other string reloads settings, showing errors
                     // only for "True".
                     cds = (COPYDATASTRUCT)m.GetLParam(typeof(COPYDATASTRUCT));
@@ -196,7 +196,7 @@ namespace ColorPicker {
                     // return skips base.WndProc.
                     m.Result = (IntPtr)1;
                     return;
-                case (int)WinMsg.WM_HOTKEY:
+                case (int)WM.WM_HOTKEY:
                     // Only hotkey id 1 opens the picker.
                     if ((int)m.WParam == 1) {
                         picker();
