@@ -51,6 +51,7 @@ typedef struct {
 	int id;
 	KeyCode code;
 	unsigned int mods;
+	int mod;
 	int vk;
 } HOTKEY;
 
@@ -100,13 +101,15 @@ static int untrap(void) {
 	return xerror;
 }
 
-static KeySym keysym(int vk) {
-	if (vk >= 'A' && vk <= 'Z') return XK_a + (vk - 'A');
-	if (vk >= '0' && vk <= '9') return XK_0 + (vk - '0');
-	if (vk >= 0x70 && vk <= 0x7B) return XK_F1 + (vk - 0x70);
-	if (vk == 0x12) return XK_Alt_L;
-	if (vk == 0x0D) return XK_Return;
-	return NoSymbol;
+/* The keycode of a virtual key, or 0 for one it does not know. */
+static KeyCode keycode(int vk) {
+	KeySym sym = NoSymbol;
+	if (vk >= 'A' && vk <= 'Z') sym = XK_a + (vk - 'A');
+	else if (vk >= '0' && vk <= '9') sym = XK_0 + (vk - '0');
+	else if (vk >= 0x70 && vk <= 0x7B) sym = XK_F1 + (vk - 0x70);
+	else if (vk == 0x12) sym = XK_Alt_L;
+	else if (vk == 0x0D) sym = XK_Return;
+	return sym == NoSymbol ? 0 : XKeysymToKeycode(display, sym);
 }
 
 static void post(Window hWnd, long msg, long wParam, long lParam) {
@@ -134,11 +137,8 @@ static void *read_keys(void *unused) {
 		pthread_mutex_lock(&lock);
 		for (i = 0; i < hotkeyCount; i++) {
 			HOTKEY *h = &hotkeys[i];
-			if (h->code == ev.xkey.keycode && h->mods == (ev.xkey.state & (ShiftMask | ControlMask | Mod1Mask | Mod4Mask))) {
-				int mod = (h->mods & Mod1Mask ? MOD_ALT : 0) | (h->mods & ControlMask ? MOD_CONTROL : 0)
-					| (h->mods & ShiftMask ? MOD_SHIFT : 0) | (h->mods & Mod4Mask ? MOD_WIN : 0);
-				post(h->hWnd, WM_HOTKEY, h->id, mod | (h->vk << 16));
-			}
+			if (h->code == ev.xkey.keycode && h->mods == (ev.xkey.state & (ShiftMask | ControlMask | Mod1Mask | Mod4Mask)))
+				post(h->hWnd, WM_HOTKEY, h->id, h->mod | (h->vk << 16));
 		}
 		pthread_mutex_unlock(&lock);
 	}
@@ -147,13 +147,13 @@ static void *read_keys(void *unused) {
 
 int RegisterHotKey(Window hWnd, int id, int mod, int vk) {
 	HOTKEY h;
-	KeySym sym = keysym(vk);
 	int ok;
-	if (!open_display() || sym == NoSymbol || hotkeyCount == MAX_HOTKEYS) return 0;
+	if (!open_display() || hotkeyCount == MAX_HOTKEYS) return 0;
 	h.hWnd = hWnd;
 	h.id = id;
+	h.mod = mod;
 	h.vk = vk;
-	h.code = XKeysymToKeycode(display, sym);
+	h.code = keycode(vk);
 	h.mods = (mod & MOD_ALT ? Mod1Mask : 0) | (mod & MOD_CONTROL ? ControlMask : 0)
 		| (mod & MOD_SHIFT ? ShiftMask : 0) | (mod & MOD_WIN ? Mod4Mask : 0);
 	if (!h.code) return 0;
@@ -281,8 +281,7 @@ int SendInput(int count, const char *inputs, int size) {
 	pthread_mutex_lock(&lock);
 	for (i = 0; i < count; i++) {
 		const KEYINPUT *k = (const KEYINPUT *)(inputs + (size_t)i * size);
-		KeySym sym = keysym(k->wVk);
-		KeyCode code = sym == NoSymbol ? 0 : XKeysymToKeycode(display, sym);
+		KeyCode code = keycode(k->wVk);
 		if (k->type != INPUT_KEYBOARD || !code) continue;
 		XTestFakeKeyEvent(display, code, !(k->dwFlags & KEYEVENTF_KEYUP), CurrentTime);
 		sent++;
