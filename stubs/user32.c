@@ -38,13 +38,14 @@ typedef struct {
 	void *lpData;
 } COPYDATASTRUCT;
 
-/* SENDINPUT.INPUT as the C# code lays it out: the union starts at offset 4 */
+/* INPUT as user32 lays it out: the union follows type at its own alignment, sized by MOUSEINPUT */
 typedef struct {
 	uint32_t type;
-	uint16_t wVk;
-	uint16_t wScan;
-	uint32_t dwFlags;
-} KEYINPUT;
+	union {
+		struct { int32_t dx, dy; uint32_t mouseData, dwFlags, time; uintptr_t dwExtraInfo; } mi;
+		struct { uint16_t wVk, wScan; uint32_t dwFlags, time; uintptr_t dwExtraInfo; } ki;
+	};
+} INPUT;
 
 typedef struct {
 	Window hWnd;
@@ -275,15 +276,14 @@ int SetForegroundWindow(Window hWnd) {
 	return !error;
 }
 
-int SendInput(int count, const char *inputs, int size) {
+int SendInput(int count, const INPUT *inputs, int size) {
 	int i, sent = 0;
-	if (!open_display()) return 0;
+	if (size != sizeof(INPUT) || !open_display()) return 0;
 	pthread_mutex_lock(&lock);
 	for (i = 0; i < count; i++) {
-		const KEYINPUT *k = (const KEYINPUT *)(inputs + (size_t)i * size);
-		KeyCode code = keycode(k->wVk);
-		if (k->type != INPUT_KEYBOARD || !code) continue;
-		XTestFakeKeyEvent(display, code, !(k->dwFlags & KEYEVENTF_KEYUP), CurrentTime);
+		KeyCode code = keycode(inputs[i].ki.wVk);
+		if (inputs[i].type != INPUT_KEYBOARD || !code) continue;
+		XTestFakeKeyEvent(display, code, !(inputs[i].ki.dwFlags & KEYEVENTF_KEYUP), CurrentTime);
 		sent++;
 	}
 	XFlush(display);

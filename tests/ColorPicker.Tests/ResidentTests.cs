@@ -49,8 +49,8 @@ public class ResidentTests : TempData {
     static SENDINPUT.INPUT key(Keys vk, uint flags) {
         SENDINPUT.INPUT input = new SENDINPUT.INPUT();
         input.type = SENDINPUT.INPUT_KEYBOARD;
-        input.ki.wVk = (ushort)vk;
-        input.ki.dwFlags = flags;
+        input.u.ki.wVk = (ushort)vk;
+        input.u.ki.dwFlags = flags;
         return input;
     }
 
