@@ -9,7 +9,7 @@ using ColorPickerSet.Set;
 namespace ColorPicker {
     public class Resident : Form {
         private Form1 form;
-        private bool flag;
+        private bool messageFlag;
         public ColorPickerSet.Set.SetData setData;
 
         // Windows Form Designer で使用
@@ -21,8 +21,8 @@ namespace ColorPicker {
         private System.Windows.Forms.NotifyIcon notifyIcon;
 
 
-        public Resident(bool flag) {
-            this.flag = flag;
+        public Resident(bool messageFlag) {
+            this.messageFlag = messageFlag;
             InitializeComponent();
         }
         #region IDisposable サポート
@@ -107,10 +107,9 @@ namespace ColorPicker {
 
         private void Resident_Load(object sender, EventArgs e) {
             this.Hide();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
             notifyIcon.Icon = ColorPicker.Properties.Resources.ColorPicker;
             setData = new SetData();
-            load(flag);
+            load(messageFlag);
             HandleChecker.entry(Handle);
         }
 
@@ -121,9 +120,9 @@ namespace ColorPicker {
         public void load(bool messageFlag) {
             // Captured before loadData so the old hotkey can be compared and unregistered
             // afterwards.
-            string temp = setData.hotKey.ToString();
-            bool enable = setData.hotKey.enable;
-            int tempReturn;
+            string oldHotKey = setData.hotKey.ToString();
+            bool oldEnable = setData.hotKey.enable;
+            int registerResult;
 
             // 設定データの更新
             if (!setData.loadData()) {
@@ -135,19 +134,19 @@ namespace ColorPicker {
             notifyIcon.Visible = setData.icon;
 
             // ホットキーが変更されていなければ何もしない
-            if (temp == setData.hotKey.ToString() && enable == setData.hotKey.enable) return;
+            if (oldHotKey == setData.hotKey.ToString() && oldEnable == setData.hotKey.enable) return;
             // The old registration is released before the new key is registered on the same
             // handle.
-            if (temp != null) setData.hotKey.unregister(Handle);
-            tempReturn = setData.hotKey.register(Handle);
+            if (oldHotKey != null) setData.hotKey.unregister(Handle);
+            registerResult = setData.hotKey.register(Handle);
 
             // 0 means another program already uses the key, and -1 means an invalid key.
-            if (tempReturn == 0) {
+            if (registerResult == 0) {
                     if (messageFlag) MessageBox.Show("このホットキーは、すでに他のプログラムで使用されています。", "ColorPicker エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     Close();
                     return;
             }
-            if (tempReturn == -1) {
+            if (registerResult == -1) {
                     if (messageFlag) MessageBox.Show("無効なキーがホットキーに指定されています。", "ColorPicker エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     Close();
                     return;
@@ -155,25 +154,25 @@ namespace ColorPicker {
         }
 
         private bool picker() {
-            IntPtr tempHandle;
+            IntPtr foregroundHWnd;
 
             // マルチスタートを禁止
             if (form != null && !form.IsDisposed) return false;
 
             // フォームの表示
-            tempHandle = USER32.GetForegroundWindow();
+            foregroundHWnd = USER32.GetForegroundWindow();
             form = new Form1(setData);
-            form.foregroundHWnd = tempHandle;
+            form.foregroundHWnd = foregroundHWnd;
             form.Show();
 
             return true;
         }
 
-        private bool set(bool flag) {
+        private bool set(bool messageFlag) {
             try {
                 System.Diagnostics.Process.Start(SetData.setPath);
             } catch (Exception ex) {
-                if (flag) MessageBox.Show(ex.Message, "ColorPicker エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                if (messageFlag) MessageBox.Show(ex.Message, "ColorPicker エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             return true;
@@ -181,24 +180,24 @@ namespace ColorPicker {
 
         protected override void WndProc(ref Message m) {
             COPYDATASTRUCT cds;
-            string tempStr;
+            string word;
 
             switch (m.Msg) {
-                case (int)WM.WM_COPYDATA:
+                case WM.WM_COPYDATA:
                     // "Picker" opens the picker. Any other string reloads settings, showing errors
                     // only for "True".
                     cds = (COPYDATASTRUCT)m.GetLParam(typeof(COPYDATASTRUCT));
-                    tempStr = Marshal.PtrToStringUni(cds.lpData);
-                    if (tempStr == "Picker") picker();
-                    else load(tempStr == "True");
+                    word = Marshal.PtrToStringUni(cds.lpData);
+                    if (word == "Picker") picker();
+                    else load(word == "True");
 
                     // Returning 1 tells the sender that WM_COPYDATA was handled, and the early
                     // return skips base.WndProc.
                     m.Result = (IntPtr)1;
                     return;
-                case (int)WM.WM_HOTKEY:
-                    // Only hotkey id 1 opens the picker.
-                    if ((int)m.WParam == 1) {
+                case WM.WM_HOTKEY:
+                    // Only the hot key registered under HOTKEY_ID opens the picker.
+                    if ((int)m.WParam == HotKey.HOTKEY_ID) {
                         picker();
                     }
                     break;
