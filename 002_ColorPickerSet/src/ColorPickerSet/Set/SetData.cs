@@ -71,12 +71,12 @@ namespace ColorPickerSet.Set {
 				while(xr.Read()) {
 					switch(xr.NodeType) {
 						case XmlNodeType.Element:
-							item = xr.Name.ToString();
+							item = xr.Name;
 							break;
 						case XmlNodeType.Text:
 							// Values are trimmed and split on commas; only hotKey uses more than
 							// the first part, for example "Alt,Ctrl,65".
-							_text = xr.Value.ToString().Trim().Split(',');
+							_text = xr.Value.Trim().Split(',');
 							switch(item) {
 								case "realTime":
 									// Any integer other than 1 reads as false; a non-numeric value
